@@ -36,11 +36,11 @@ namespace SecondLife
             // Details code 6 asks for the owner key of the speaker; the cast turns the returned
             // list into a string. If the speaker can't be found, the list is empty and the string
             // cannot match the owner.
-            LSLString source = (LSLString)llGetObjectDetails(id, new list(6));
-            LSLString destination = llGetOwner();
+            LSLString speakerOwner = (LSLString)llGetObjectDetails(id, new list(6));
+            LSLString owner = llGetOwner();
             // Only messages from objects sharing this object's owner are applied. The script's own
             // avatar speaking does not match, because an avatar's owner detail is itself.
-            if ((destination == (string)source))
+            if ((owner == (string)speakerOwner))
             {
                 // Each block is PRIM_TEXTURE (17) on all faces (-1): texture from the message,
                 // repeats 1,1, offset 0,0, rotation 0. PRIM_LINK_TARGET (34) then switches to the
