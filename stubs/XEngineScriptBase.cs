@@ -54,7 +54,7 @@ namespace OpenSim.Region.ScriptEngine.XEngine.ScriptBase
 
         public void llListen(int channel, string name, string id, string msg) => Scene.Listens.Add(new Listen(this, channel, name, id, msg));
 
-        public list llGetObjectDetails(string id, list details) => new list(details.Data.Where(detail => Integer(detail) == 6 && Scene.Owners.ContainsKey(id)).Select(detail => (object)Scene.Owners[id]).ToArray());
+        public list llGetObjectDetails(string id, list details) => new list(details.Data.Where(detail => (int)detail == 6 && Scene.Owners.ContainsKey(id)).Select(detail => (object)Scene.Owners[id]).ToArray());
 
         public LSLString llGetOwner() => Scene.Owners[Key];
 
@@ -63,18 +63,16 @@ namespace OpenSim.Region.ScriptEngine.XEngine.ScriptBase
             object[] items = rules.Data;
             for (int i = 0; i < items.Length; i += 2)
             {
-                if (Integer(items[i]) == 34)
+                if ((int)items[i] == 34)
                 {
-                    link = Integer(items[i + 1]);
+                    link = (int)items[i + 1];
                 }
-                else if (Integer(items[i]) == 17)
+                else if ((int)items[i] == 17)
                 {
-                    Links[link] = new Texture(Integer(items[i + 1]), items[i + 2].ToString(), (Vector3)items[i + 3], (Vector3)items[i + 4], Integer(items[i + 5]));
+                    Links[link] = new Texture((int)items[i + 1], items[i + 2].ToString(), (Vector3)items[i + 3], (Vector3)items[i + 4], (int)items[i + 5]);
                     i += 4;
                 }
             }
         }
-
-        private static int Integer(object o) => o is LSLInteger i ? i : (int)o;
     }
 }
